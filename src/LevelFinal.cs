@@ -343,7 +343,7 @@ IEnumerator foradlvlfail()
                 // Raises the static nextlevel for the menu to read. The loading scene then opens
                 // the menu, not the level.
                 nextlevel++;
-                MenuFinal.cameFromLevelCompeter = true;
+                SelectedBikeDataFinal.cameFromLevelCompeter = true;
                 waypoints.islanded=false;
                 MenuFinal.check=1;
 

@@ -45,7 +45,7 @@ public class Levelselection : MonoBehaviour {
         allscreens = transform.GetComponentsInChildren<GUITexture>();
         resolutionIndependent();
         Rotate.clickcount =0;
-        before = Resources.Load("unlock") as Texture2D;
+        after = Resources.Load("unlock") as Texture2D;
         
 		level1= GameObject.Find("Level1");
 		level2= GameObject.Find("Level2");

@@ -207,7 +207,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	print("upgradeflightcount in selectedbikedata"+MenuFinal.upgflightcount);
+	print("upgradeflightcount in selectedbikedata"+Rotate.clickcount);
 	if(Input.GetMouseButtonDown(0)) {
     // Variant buttons are checked before the raycast, so a press that swaps variants is also
     // tested against the aircraft under the pointer in the same frame.
@@ -316,14 +316,14 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 
 			
 
-			if(flight11.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==0)
+			if(flight11.gameObject.activeInHierarchy == true && Rotate.clickcount==0)
 			{
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
 				flightname.guiTexture.texture=Resources.Load("flightnames/f11name")as Texture2D;
 				
 				flightdetails.guiTexture.texture=Resources.Load("flightnames/f11details")as Texture2D;
 			}
-			else if(flight12.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==0)
+			else if(flight12.gameObject.activeInHierarchy == true && Rotate.clickcount==0)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
@@ -331,7 +331,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 				
 				flightdetails.guiTexture.texture=Resources.Load("flightnames/f11details")as Texture2D;
 			}
-			else if(flight13.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==0)
+			else if(flight13.gameObject.activeInHierarchy == true && Rotate.clickcount==0)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
@@ -341,7 +341,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			}
 			
 			
-			if(flight21.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==1)
+			if(flight21.gameObject.activeInHierarchy == true && Rotate.clickcount==1)
 			{
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/10,Screen.width/40);
 				flightname.guiTexture.texture=Resources.Load("flightnames/f21name")as Texture2D;
@@ -350,7 +350,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			}
 				
 					
-			else if(flight22.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==1)
+			else if(flight22.gameObject.activeInHierarchy == true && Rotate.clickcount==1)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
@@ -360,7 +360,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			}
 				
 					
-			else if(flight23.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==1)
+			else if(flight23.gameObject.activeInHierarchy == true && Rotate.clickcount==1)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
@@ -371,14 +371,14 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			
 
 			
-			if(flight31.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==2)
+			if(flight31.gameObject.activeInHierarchy == true && Rotate.clickcount==2)
 			{
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
 				flightname.guiTexture.texture=Resources.Load("flightnames/f31name")as Texture2D;
 				
 				flightdetails.guiTexture.texture=Resources.Load("flightnames/f31details")as Texture2D;
 			}
-			else if(flight32.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==2)
+			else if(flight32.gameObject.activeInHierarchy == true && Rotate.clickcount==2)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
@@ -386,7 +386,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 				
 				flightdetails.guiTexture.texture=Resources.Load("flightnames/f31details")as Texture2D;
 			}
-			else if(flight33.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==2)
+			else if(flight33.gameObject.activeInHierarchy == true && Rotate.clickcount==2)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
@@ -396,14 +396,14 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			}
 			
 			
-			if(flight41.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==3)
+			if(flight41.gameObject.activeInHierarchy == true && Rotate.clickcount==3)
 			{
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
 				flightname.guiTexture.texture=Resources.Load("flightnames/f41name")as Texture2D;
 				
 				flightdetails.guiTexture.texture=Resources.Load("flightnames/f41details")as Texture2D;
 			}
-			else if(flight42.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==3)
+			else if(flight42.gameObject.activeInHierarchy == true && Rotate.clickcount==3)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
@@ -411,7 +411,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 					
 				flightdetails.guiTexture.texture=Resources.Load("flightnames/f41details")as Texture2D;
 			}
-			else if(flight43.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==3)
+			else if(flight43.gameObject.activeInHierarchy == true && Rotate.clickcount==3)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
@@ -421,14 +421,14 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			}
 			
 			
-			if(flight51.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==4)
+			if(flight51.gameObject.activeInHierarchy == true && Rotate.clickcount==4)
 			{
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
 				flightname.guiTexture.texture=Resources.Load("flightnames/f51name")as Texture2D;
 				
 				flightdetails.guiTexture.texture=Resources.Load("flightnames/f51details")as Texture2D;
 			}
-			else if(flight52.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==4)
+			else if(flight52.gameObject.activeInHierarchy == true && Rotate.clickcount==4)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
@@ -436,7 +436,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 				
 				flightdetails.guiTexture.texture=Resources.Load("flightnames/f51details")as Texture2D;
 			}
-			else if(flight53.gameObject.activeInHierarchy == true && MenuFinal.upgflightcount==4)
+			else if(flight53.gameObject.activeInHierarchy == true && Rotate.clickcount==4)
 			{
 				
 				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
@@ -449,7 +449,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 
 			// This else branch hides the tier 3 lock and notice, but the next block sets them
 			// again in the same frame, so only the later block decides what is shown.
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<3 && MenuFinal.upgflightcount==1)
+			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<3 && Rotate.clickcount==1)
 			{
 				fbook.gameObject.SetActive(true);
 				
@@ -463,7 +463,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			
 			// Lock notices use the non-strict tests <3, <6 and <9, while unlocking needs >3, >6
 			// and >9. At exactly 3, 6 or 9 levels a tier is locked but its notice is hidden.
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<3 && MenuFinal.upgflightcount==2)
+			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<3 && Rotate.clickcount==2)
 			{
 				// The notice and lock are resized here to 1/28 and 1/17 of the width, smaller than
 				// the 1/25 and 1/15 set in Start.
@@ -482,7 +482,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 				lockTex3.gameObject.SetActive(false);
 			}
 			
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<6 && MenuFinal.upgflightcount==3)
+			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<6 && Rotate.clickcount==3)
 			{
 				complete6.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
 				complete6.gameObject.SetActive(true);
@@ -496,7 +496,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 				lockTex4.gameObject.SetActive(false);
 			}
 			
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<9 && MenuFinal.upgflightcount==4)
+			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<9 && Rotate.clickcount==4)
 			{
 				complete9.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
 				complete9.gameObject.SetActive(true);

@@ -77,7 +77,7 @@ public class flightselection : MonoBehaviour {
 	}
 	void gotolevel(){
 		// The target scene goes into a static that the Loading scene reads after it loads.
-		Loading.levelName = "world1";
+		LoadingFinal.levelName = "world1";
 		Application.LoadLevel("Loading");
 	}
 }

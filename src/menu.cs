@@ -201,7 +201,7 @@ public class menu : MonoBehaviour {
 		{
 			// Play goes through the Loading scene, which reads the static levelName to know which
 			// scene to load next.
-			Loading.levelName = "TruckSelection";
+			LoadingFinal.levelName = "TruckSelection";
 			Application.LoadLevel("Loading");
 
 		}

@@ -61,7 +61,7 @@ public class newsmoothfollow : MonoBehaviour {
 		
 		playerpos = GameObject.Find("Playerpos");
 
-		selectedtruck = MenuFinal.selectedbike;
+		selectedtruck = SelectedBikeDataFinal.selectedbike;
 		// When no truck has been chosen, this default resource name is loaded.
 		if(selectedtruck == null)
 			selectedtruck = "flight12";

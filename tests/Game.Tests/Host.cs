@@ -1,0 +1,38 @@
+// Drives the host's scenes through its own commands, as a player would.
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Host
+{
+	static Host() { Scenes.RegisterAll(); }
+
+	/// <summary>A fresh start: empty PlayerPrefs, the game's statics as at launch, the stand-ins cleared, the scene loaded.</summary>
+	public static void Start(string scene)
+	{
+		Engine.Reset();
+		Screen.width = 1280;
+		Screen.height = 720;
+		BribeviaAdsManager.Reset();
+		foreach (var t in typeof(JControlledCar).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
+		{
+			foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+				f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
+			t.TypeInitializer?.Invoke(null, null);
+		}
+		Engine.Load(scene);
+	}
+
+	/// <summary>Runs host commands, one a line: "tap 640 360", "frames 50".</summary>
+	public static void Do(params string[] commands)
+	{
+		foreach (var c in commands) Program.Run(c.Split(' '));
+	}
+
+	public static string Scene { get { return Application.loadedLevelName; } }
+	public static GameObject Obj(string name) { return Engine.Objects.First(o => o.name == name); }
+	public static string Calls { get { return string.Join("\n", BribeviaAdsManager.Instance.Calls); } }
+}
