@@ -11,7 +11,7 @@ public class iTween : MonoBehaviour
 	float[] target = { float.NaN, float.NaN, float.NaN };
 	float[] start = new float[3];
 	float time = 1f, delay, waited, elapsed;
-	bool ready, started, dead;
+	bool started, dead;
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -34,8 +34,6 @@ public class iTween : MonoBehaviour
 	static void Launch(GameObject go, Hashtable args, Kind kind, bool from)
 	{
 		if (go == null) return;
-		foreach (iTween old in go.GetComponents<iTween>())
-			if (old != null && old.kind == kind && !old.dead) { old.dead = true; Object.Destroy(old); }
 		float[] t = { float.NaN, float.NaN, float.NaN };
 		if (kind == Kind.Fade)
 		{
@@ -57,11 +55,26 @@ public class iTween : MonoBehaviour
 			string[] keys = { "x", "y", "z" };
 			for (int i = 0; i < 3; i++) { float? v = Num(args, keys[i]); if (v.HasValue) t[i] = v.Value; }
 		}
+		float time = System.Math.Max(0f, Num(args, "time") ?? 1f), delay = System.Math.Max(0f, Num(args, "delay") ?? 0f);
+		foreach (iTween old in go.GetComponents<iTween>())
+		{
+			if (old.kind != kind || old.dead) continue;
+			// the same tween again leaves the running one going
+			if (old.time == time && old.delay == delay && Same(old.target, t)) return;
+			old.dead = true;
+			Object.Destroy(old);
+		}
 		iTween tw = go.AddComponent<iTween>();
 		tw.kind = kind;
 		tw.target = t;
-		tw.time = System.Math.Max(0f, Num(args, "time") ?? 1f);
-		tw.delay = System.Math.Max(0f, Num(args, "delay") ?? 0f);
+		tw.time = time;
+		tw.delay = delay;
+	}
+
+	static bool Same(float[] a, float[] b)
+	{
+		for (int i = 0; i < 3; i++) if (!(a[i] == b[i] || float.IsNaN(a[i]) && float.IsNaN(b[i]))) return false;
+		return true;
 	}
 
 	static float? GetAlpha(GameObject go)
@@ -98,11 +111,9 @@ public class iTween : MonoBehaviour
 		if (kind == Kind.Move) transform.position = v; else transform.localScale = v;
 	}
 
-	void Start() { ready = true; }
-
 	void Update()
 	{
-		if (dead || !ready) return;
+		if (dead) return;
 		float dt = Time.deltaTime;
 		if (!started)
 		{
