@@ -448,8 +448,8 @@ public class JControlledCar : JCar {
 			}
 		}
 		
-		// This runs on every GUI pass while landed, repeatedly re-enabling controls and physics.
-		if(waypoints.islanded && newsmoothfollow.showbtns){
+		// This runs on every GUI pass while landed and playing, repeatedly re-enabling controls and physics.
+		if(waypoints.islanded && newsmoothfollow.showbtns && !levelcomplete){
 			multitouch.controls.SetActive(true);
 			rigidbody.isKinematic=false;
 			disableLoadDrag=true;

@@ -59,6 +59,7 @@ public static class Program
 				foreach (var b in g.GetComponents<MonoBehaviour>()) Engine.Send(b, w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null);
 				break;
 			case "show": Show(w[1]); break;
+			case "watch": if (w.Length > 1) watched.Add(w[1]); else watched.Clear(); break;
 			case "get": Get(w[1]); break;
 			case "prefs": foreach (var kv in PlayerPrefs.All) Console.WriteLine("  " + kv.Key + " = " + kv.Value); break;
 			default: Console.WriteLine("error: unknown command " + w[0]); break;
@@ -67,9 +68,20 @@ public static class Program
 
 	static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
+	static readonly List<string> watched = new List<string>();
+	static readonly Dictionary<string, string> seen = new Dictionary<string, string>();
+
+	/// <summary>One frame; a watched object is printed whenever it changes, also on the frame its scene ends.</summary>
 	static void Frame()
 	{
+		var before = watched.Select(Find).Where(g => g != null).ToList();
 		Engine.RunFrame();
+		foreach (var g in before)
+		{
+			string d = Describe(g), old;
+			if (!seen.TryGetValue(g.name, out old) || old != d) Console.WriteLine(d);
+			seen[g.name] = d;
+		}
 		if (Application.loadedLevelName != scene) { scene = Application.loadedLevelName; Console.WriteLine("scene: " + scene); }
 	}
 
@@ -110,23 +122,46 @@ public static class Program
 
 	static GameObject Find(string name) { return Engine.Objects.FirstOrDefault(o => o.name == name); }
 
+	/// <summary>The object: active, place, GUITexture, and the simple public members of each component.</summary>
+	static string Describe(GameObject g)
+	{
+		var t = g.guiTexture;
+		string d = "  " + g.name + ": active " + g.activeSelf + ", position " + V(g.transform.position) + ", rotation " + V(g.transform.eulerAngles);
+		if (t != null) d += ", texture " + (t.texture != null ? t.texture.name : "-") + ", alpha " + (Math.Round(t.color.a, 3) + 0) + ", inset " + t.pixelInset;
+		foreach (var c in g.GetComponents<Component>())
+		{
+			if (c is Transform || c is GUITexture) continue;
+			var parts = new List<string>();
+			for (Type ty = c.GetType(); ty != typeof(Component) && ty != typeof(Behaviour) && ty != typeof(MonoBehaviour); ty = ty.BaseType)
+				foreach (var m in ty.GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+				{
+					object v = null;
+					try
+					{
+						if (m is FieldInfo f) v = f.GetValue(c);
+						else if (m is PropertyInfo p && p.GetIndexParameters().Length == 0) v = p.GetValue(c);
+					}
+					catch (TargetInvocationException) { }
+					if (v is Vector3 vec) v = V(vec);
+					else if (v is Material mat) v = mat.mainTexture != null ? mat.mainTexture.name : "-";
+					if (v != null && (v is string || v.GetType().IsPrimitive || v.GetType().IsEnum || v is Color)) parts.Add(m.Name + " " + v);
+				}
+			d += "\n    " + c.GetType().Name + (parts.Count > 0 ? ": " + string.Join(", ", parts) : "");
+		}
+		return d;
+	}
+
 	static void Show(string name)
 	{
 		var g = Find(name);
-		if (g == null) { Console.WriteLine("error: no object " + name); return; }
-		var t = g.guiTexture;
-		var r = g.renderer;
-		string texture = t != null && t.texture != null ? t.texture.name : r != null && r.material.mainTexture != null ? r.material.mainTexture.name : "-";
-		float alpha = t != null ? t.color.a : r != null ? r.material.color.a : 1;
-		Console.WriteLine("  " + name + ": active " + g.activeInHierarchy + ", position " + V(g.transform.position) + ", rotation " + V(g.transform.eulerAngles) + ", texture " + texture
-			+ ", alpha " + (Math.Round(alpha, 3) + 0).ToString("0.###") + (t != null ? ", inset " + t.pixelInset : "")
-			+ (g.GetComponent<TextMesh>() != null ? ", text \"" + g.GetComponent<TextMesh>().text + "\"" : ""));
+		Console.WriteLine(g == null ? "error: no object " + name : Describe(g));
 	}
 
 	static void Get(string path)
 	{
 		int dot = path.LastIndexOf('.');
-		Type type = dot < 0 ? null : typeof(JControlledCar).Assembly.GetType(path.Substring(0, dot)) ?? typeof(BribeviaAdsManager).Assembly.GetType(path.Substring(0, dot));
+		string name = dot < 0 ? "" : path.Substring(0, dot);
+		Type type = typeof(JControlledCar).Assembly.GetType(name) ?? typeof(Time).Assembly.GetType("UnityEngine." + name);
 		const BindingFlags any = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 		MemberInfo m = type == null ? null : (MemberInfo)type.GetField(path.Substring(dot + 1), any) ?? type.GetProperty(path.Substring(dot + 1), any);
 		if (m == null) { Console.WriteLine("error: no static " + path); return; }

@@ -48,7 +48,7 @@ public static partial class Scenes
 
 	static Camera MainCamera(Vector3 position, Vector3 euler)
 	{
-		var g = Obj("Main Camera", position.x, position.y, position.z);
+		var g = Obj("MainCamera", position.x, position.y, position.z);
 		g.tag = "MainCamera";
 		g.transform.rotation = Quaternion.Euler(euler);
 		return g.AddComponent<Camera>();

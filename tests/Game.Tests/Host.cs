@@ -32,6 +32,15 @@ static class Host
 		foreach (var c in commands) Program.Run(c.Split(' '));
 	}
 
+	/// <summary>Holds the mouse down at (x, y) until Up.</summary>
+	public static void Down(float x, float y, int frames)
+	{
+		Input.mousePosition = new Vector3(x, y, 0);
+		Input.SetMouse(true);
+		Do("frames " + frames);
+	}
+	public static void Up() { Input.SetMouse(false); Do("frames 1"); }
+
 	public static string Scene { get { return Application.loadedLevelName; } }
 	public static GameObject Obj(string name) { return Engine.Objects.First(o => o.name == name); }
 	public static string Calls { get { return string.Join("\n", BribeviaAdsManager.Instance.Calls); } }
