@@ -16,12 +16,11 @@ public class JCar : MonoBehaviour {
 	
 	int gear = 1;
 	float motorRPM;
-	bool motorRunning = true;
 	float totalDistance;
 	
 	public int CurrentGear { get { return gear; } }
 	public float MotorRPM { get { return motorRPM; } }
-	public bool MotorRunning { get { return motorRunning; } }
+	public bool MotorRunning { get { return true; } }
 	public float TotalDistance { get { return totalDistance; } }
 	
 	// km/h
@@ -38,8 +37,6 @@ public class JCar : MonoBehaviour {
 	}
 	
 	public void HandleMotor(float steer, float torque) {
-		if(wheels == null) return;
-		
 		float ratio = gearRatios[gear];
 		float rpm = 0;
 		int driven = 0;

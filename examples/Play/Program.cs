@@ -99,7 +99,7 @@ public static class Program
 		for (int f = 0; f <= frames; f++)
 		{
 			var phase = f == 0 ? TouchPhase.Began : f == frames ? TouchPhase.Ended : TouchPhase.Stationary;
-			Input.touches = pts.Select((p, i) => new Touch { fingerId = i, position = p, phase = phase }).ToArray();
+			Input.touches = pts.Select(p => new Touch { position = p, phase = phase }).ToArray();
 			Frame();
 		}
 		Input.touches = new Touch[0];

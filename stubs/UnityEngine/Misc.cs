@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public struct Touch { public int fingerId; public Vector2 position; public TouchPhase phase; }
+	public struct Touch { public Vector2 position; public TouchPhase phase; }
 
 	/// <summary>Input as the host sets it; the Down queries compare with the frame before.</summary>
 	public static class Input
@@ -35,7 +35,6 @@ namespace UnityEngine
 		public static void SetMouse(bool down) { mouse = down; }
 		/// <summary>Host: press or release a key by Unity's name ("up", "page up", "r").</summary>
 		public static void SetKey(string name, bool down) { if (down) keys.Add(name); else keys.Remove(name); }
-		internal static void BeginFrame() { }
 		internal static void EndFrame()
 		{
 			mouseBefore = mouse;
@@ -129,7 +128,7 @@ namespace UnityEngine
 		public RectOffset() { }
 		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
 	}
-	public class GUIStyleState { public Color textColor; public Texture2D background; }
+	public class GUIStyleState { public Color textColor; }
 	public class GUIStyle
 	{
 		public Font font;

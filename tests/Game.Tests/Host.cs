@@ -41,6 +41,16 @@ static class Host
 	}
 	public static void Up() { Input.SetMouse(false); Do("frames 1"); }
 
+	/// <summary>Runs the command until the condition holds, at most 500 times.</summary>
+	public static void Until(System.Func<bool> done, string command)
+	{
+		for (int i = 0; !done(); i++)
+		{
+			Assert.True(i < 500, "not reached with " + command);
+			Do(command);
+		}
+	}
+
 	public static string Scene { get { return Application.loadedLevelName; } }
 	public static GameObject Obj(string name) { return Engine.Objects.First(o => o.name == name); }
 	public static string Calls { get { return string.Join("\n", BribeviaAdsManager.Instance.Calls); } }

@@ -26,7 +26,7 @@ public class LevelTests
 		Assert.False(Car.rigidbody.useGravity);
 		Host.Do("frames 30");
 		Assert.Equal(0.6f, Host.Obj("helpPop").transform.position.y, 3);
-		while (!waypoints.camerachange) Host.Do("frames 1");
+		Host.Until(() => waypoints.camerachange, "frames 1");
 		Assert.Equal(Host.Obj("w1").transform.position, Car.transform.position);
 		Assert.False(waypoints.islanded);
 		Host.Do("frames 200");
@@ -192,7 +192,7 @@ public class LevelTests
 	{
 		var car = Landed();
 		Host.Do("swipe 380 200 380 60");
-		while (!JControlledCar.levelcomplete) Host.Do("hold 1150 120 1");
+		Host.Until(() => JControlledCar.levelcomplete, "hold 1150 120 1");
 		Assert.True(frontcheck.isfront && backcheck.isback);
 		Assert.False(Host.Obj("NewPlayareabtns").activeSelf);
 		Assert.Equal(3, JControlledCar.camview);
@@ -210,12 +210,12 @@ public class LevelTests
 	{
 		Landed("Level2");
 		Host.Do("swipe 380 200 380 60");
-		while (!JControlledCar.levelcomplete) Host.Do("hold 1150 120 1");
+		Host.Until(() => JControlledCar.levelcomplete, "hold 1150 120 1");
 		Host.Do("frames 200");
 		Assert.Equal(281, newsmoothfollow.angle);
 		Landed("Level10");
 		Host.Do("swipe 380 200 380 60");
-		while (!JControlledCar.levelcomplete) Host.Do("hold 1150 120 1");
+		Host.Until(() => JControlledCar.levelcomplete, "hold 1150 120 1");
 		Host.Do("frames 360");
 		Assert.Equal(3, JControlledCar.sceen);
 		Assert.Equal("Levels", Host.Scene);
@@ -259,8 +259,11 @@ public class LevelTests
 		Host.Start("world1");
 		var crate = Host.Obj("crate");
 		float y = crate.transform.position.y;
+		Host.Do("frames 1");
+		// the barrel stands in gate 0 from the start: another body, ignored
+		Assert.False(Host.Obj("port0").GetComponent<JPort>().passed);
 		Input.SetKey("up", true);
-		while (crate.GetComponent<JCollateralDamage>() != null) Host.Do("frames 1");
+		Host.Until(() => crate.GetComponent<JCollateralDamage>() == null, "frames 1");
 		Assert.Equal(y + 0.5f, crate.transform.position.y, 3);
 		Assert.False(crate.rigidbody.isKinematic);
 		Assert.True(crate.rigidbody.velocity.z < -1);
