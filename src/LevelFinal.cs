@@ -203,7 +203,10 @@ GameObject levelfailsounds,levelcompletesounds;
             iTween.MoveTo(GameObject.Find("moregames-gw").gameObject, iTween.Hash ("y",gamewinbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
             iTween.MoveTo(GameObject.Find("downstrip").gameObject, iTween.Hash("y",gwdownstripmainpos.transform.position.y,"time",.7f,"delay",.05f, "easetype", "easeOutExpo"));
 //:::::::::-frating
-            
+            onestar=GameObject.Find("stars1").guiTexture;
+            twostar=GameObject.Find("stars2").guiTexture;
+            threestar=GameObject.Find("stars3").guiTexture;
+            showRating();
             if(draw1Stars){
                 onestar.pixelInset=new Rect(-Screen.width/10,-Screen.width/35,Screen.width/4.8f,Screen.height/8.88f);
                 onestar.gameObject.SetActive(true);

@@ -265,9 +265,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			}
 			if(hit.transform.name == "flight33" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>3)
 			{
-				// Choosing flight33 stores "flight32" as the selected name, unlike every other
-				// branch, which stores the hit name.
-				selectedbike="flight32";
+				selectedbike=hit.transform.name;
 				
 				goToOtherLevel();
 			}
@@ -461,9 +459,8 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			}
 			
 			
-			// Lock notices use the non-strict tests <3, <6 and <9, while unlocking needs >3, >6
-			// and >9. At exactly 3, 6 or 9 levels a tier is locked but its notice is hidden.
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<3 && Rotate.clickcount==2)
+			// Lock notices show up to 3, 6 and 9 levels, as unlocking needs more than 3, 6 and 9.
+			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<=3 && Rotate.clickcount==2)
 			{
 				// The notice and lock are resized here to 1/28 and 1/17 of the width, smaller than
 				// the 1/25 and 1/15 set in Start.
@@ -482,7 +479,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 				lockTex3.gameObject.SetActive(false);
 			}
 			
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<6 && Rotate.clickcount==3)
+			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<=6 && Rotate.clickcount==3)
 			{
 				complete6.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
 				complete6.gameObject.SetActive(true);
@@ -496,7 +493,7 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 				lockTex4.gameObject.SetActive(false);
 			}
 			
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<9 && Rotate.clickcount==4)
+			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<=9 && Rotate.clickcount==4)
 			{
 				complete9.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
 				complete9.gameObject.SetActive(true);

@@ -187,9 +187,8 @@ public class menu : MonoBehaviour {
 
 	void Update()
 	{
-		// GetMouseButton is true on every frame the button is held, so a hold over a button fires
-		// its action again each frame until the scene changes.
-		if(Input.GetMouseButton(0))
+		// Only the press fires, so a hold over a button does not repeat its action.
+		if(Input.GetMouseButtonDown(0))
 		{
 			MovementControl(Input.mousePosition);
 		}

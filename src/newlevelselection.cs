@@ -136,8 +136,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			MenuFinal.check = 1;
 			Application.LoadLevel("LoadingFinal");
 		}
-		// The next button still responds while faded out, so temp can go past 2. Later taps then
-		// move nothing but still change the index.
+		// The next button still responds while faded out, so temp stops at 2.
 		if(GameObject.Find("nextbtn_ls").guiTexture.GetScreenRect().Contains(position))
 		{
 			print("nextbtn_ls clicked::::"+temp);
@@ -173,7 +172,8 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			}
 			
 			
-			temp++;
+			if(temp<2)
+				temp++;
 		}
 		
 		
@@ -184,8 +184,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		{
 			print("prevebtn_ls clicked:::::");
 			
-			// Previous pressed on page 0 still lowers temp below zero, because the button stays
-			// clickable while hidden.
+			// The button stays clickable while hidden, so temp stops at 0.
 			if(temp==1)
 			{
 				iTween.MoveTo(f2.gameObject, iTween.Hash("x",rightpos_ls.transform.position.x
@@ -215,7 +214,8 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 				
 			}
 			
-			temp--;
+			if(temp>0)
+				temp--;
 		}
 		
 		//if level is clicked

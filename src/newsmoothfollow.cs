@@ -125,8 +125,7 @@ public class newsmoothfollow : MonoBehaviour {
 				StartCoroutine(waitToRemoveHelp());
 			}
 			waypoints.islanded = true;
-			// skip stays true, so this block repeats every frame. It keeps resetting the timer and
-			// restarting the help fade coroutine.
+			// JControlledCar clears skip once landed, so this runs once and the clock starts here.
 			ResetTimer();
 			showbtns = true;
 			JControlledCar.camview = 4;

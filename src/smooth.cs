@@ -44,9 +44,8 @@ public class smooth : MonoBehaviour
 		
 		if(camviewvalue == 1)
 		{
-			camview1 = driverposition;
-			// In mode 1 the camera offset eases toward the driver position, which is treated as an
-			// offset from the player rather than as a world point.
+			// In mode 1 the camera eases toward the driver position, taken as an offset from the player.
+			camview1 = driverposition - player.position;
 			relCameraPos = Vector3.Lerp(relCameraPos, camview1, 0.5f*Time.deltaTime);
 			transform.position = Vector3.Lerp (transform.position, newPos, smooth1*Time.deltaTime);
 			SmoothLookAt();
@@ -122,9 +121,9 @@ public class smooth : MonoBehaviour
 	
 	string text;
 	public Font myFont ;
+	private GUIStyle myStyle = new GUIStyle();
 	void OnGUI()
 	{
-		GUIStyle myStyle = new GUIStyle();
 		myStyle.font = myFont;
 		myStyle.normal.textColor = Color.white;
 		
@@ -148,9 +147,8 @@ public class smooth : MonoBehaviour
 		displayMinutes = System.Math.Abs(roundedRestSeconds/60);
 		text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
 		
-		// This draws a fixed 100 x 50 rect just left of the screen center and does not use
-		// myStyle.
-		GUI.Label(new Rect(Screen.width/2-100, Screen.height/20 , 100, 50 ), text);
+		// This draws a fixed 100 x 50 rect just left of the screen center.
+		GUI.Label(new Rect(Screen.width/2-100, Screen.height/20 , 100, 50 ), text,myStyle);
 		
 		
 		

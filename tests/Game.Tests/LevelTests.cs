@@ -302,5 +302,8 @@ public class LevelTests
 		Assert.True(Vector3.Distance(cam.position, player.position) < before);
 		Assert.True(Vector3.Dot(cam.forward, (player.position - cam.position).normalized) > 0.9f);
 		Assert.Equal("00:01", Engine.Labels[Engine.Labels.Count - 1]);
+		// away from the origin the camera settles on the driver seat, not twice as far
+		Host.Do("key up 150", "frames 300");
+		Assert.True(Vector3.Distance(cam.position, Host.Obj("Driverposition").transform.position) < 1);
 	}
 }

@@ -134,14 +134,14 @@ public class MenuTests
 		Assert.Equal("flightnames/f31name", Host.Obj("flightname").guiTexture.texture.name);
 		Assert.Null(SelectedBikeDataFinal.selectedbike);
 		Assert.Equal("nMenu", Host.Scene);
-		// at exactly 3 the tier is still locked, but its notice is hidden
+		// at exactly 3 the tier is still locked, and its notice shows
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 3);
 		Host.Do("tap 640 360");
-		Assert.False(Host.Obj("lock3").activeSelf);
+		Assert.True(Host.Obj("lock3").activeSelf);
 		Assert.Null(SelectedBikeDataFinal.selectedbike);
 		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 4);
-		Host.Do("tap 640 360");
-		Assert.Equal("flight31", SelectedBikeDataFinal.selectedbike);
+		Host.Do("tap 560 60", "tap 640 360");
+		Assert.Equal("flight33", SelectedBikeDataFinal.selectedbike);
 	}
 
 	[Fact]
