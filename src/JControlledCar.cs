@@ -66,7 +66,7 @@ public class JControlledCar : JCar {
 		crashsound.audio.Stop();
 		
 		tap = GameObject.Find("tap").guiTexture;
-		tap.guiTexture.pixelInset = new Rect(0,0,Screen.width,Screen.height);
+		tap.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		
 		camview = 1;
 		
@@ -97,7 +97,7 @@ public class JControlledCar : JCar {
 		if(currentlevel==1){
 			HelpPop = GameObject.Find("helpPop");
 			HelpPop.guiTexture.pixelInset = new Rect(0,0,Screen.width/1.75f,Screen.width/7);
-			iTween.MoveTo(HelpPop.gameObject,iTween.Hash("y",0.6f,"time",0.5,"delay",0.1,"easetype","easeOutQuint"));
+			iTween.MoveTo(HelpPop,iTween.Hash("y",0.6f,"time",0.5,"delay",0.1,"easetype","easeOutQuint"));
 		}
 		
 		//For finding spotlight
@@ -113,7 +113,7 @@ public class JControlledCar : JCar {
 		acrotate = Resources.Load ("ROTA _2") as Texture2D;
 		pausesymbol.texture = Resources.Load("PAUSE BTNH") as Texture2D;
 		backfire = GameObject.Find ("BackFire");
-		backfire.gameObject.SetActive (false);
+		backfire.SetActive (false);
 
 	}
 	
@@ -168,11 +168,11 @@ public class JControlledCar : JCar {
 		
 		if(currentlevel == 3 || currentlevel == 6 || currentlevel == 7 )
 		{
-			light1.gameObject.SetActive(true);
+			light1.SetActive(true);
 		}
 		else
 		{
-			light1.gameObject.SetActive(false);
+			light1.SetActive(false);
 		}
 		
 		// Level 80 forces the landed state every frame until lvlcomplete.
@@ -333,7 +333,7 @@ public class JControlledCar : JCar {
 			
 			// The effect appears at this car's collider that made contact.
 			backfire.transform.position = col.contacts[0].thisCollider.transform.position;
-			backfire.gameObject.SetActive (true);
+			backfire.SetActive (true);
 			rigidbody.velocity=Vector3.zero;
 			rigidbody.drag=10;
 			

@@ -114,12 +114,12 @@ GameObject levelfailsounds,levelcompletesounds;
             levelfailsounds.audio.Play();
             // The delays stagger the slide-ins. The strips start almost at once, the page follows
             // at 0.5 s, and the buttons come in at 1.0 to 1.5 s.
-            iTween.MoveTo(GameObject.Find("upstrip_lf").gameObject, iTween.Hash("y",levelfailupstripmainpos.transform.position.y,"time",.7f,"delay",.01f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("forlevelfail").gameObject, iTween.Hash("x",levelfailmainpos.transform.position.x,"time",1f,"delay",.5f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("replay_lf").gameObject, iTween.Hash ("y",levelfailbuttonsmainpos.transform.position.y,"time",.6f,"delay",1f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("homebtn_lf").gameObject, iTween.Hash ("y",levelfailbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("moregamesbtn_lf").gameObject, iTween.Hash ("y",levelfailbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.5f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("downstrip_lf").gameObject, iTween.Hash("y",levelfaildownstripmainpos.transform.position.y,"time",.7f,"delay",.05f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("upstrip_lf"), iTween.Hash("y",levelfailupstripmainpos.transform.position.y,"time",.7f,"delay",.01f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("forlevelfail"), iTween.Hash("x",levelfailmainpos.transform.position.x,"time",1f,"delay",.5f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("replay_lf"), iTween.Hash ("y",levelfailbuttonsmainpos.transform.position.y,"time",.6f,"delay",1f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("homebtn_lf"), iTween.Hash ("y",levelfailbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("moregamesbtn_lf"), iTween.Hash ("y",levelfailbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.5f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("downstrip_lf"), iTween.Hash("y",levelfaildownstripmainpos.transform.position.y,"time",.7f,"delay",.05f, "easetype", "easeOutExpo"));
         }
 //when sceen==2 (ued we are in levelcomplete)...........................
         if(JControlledCar.sceen==2){
@@ -129,13 +129,13 @@ GameObject levelfailsounds,levelcompletesounds;
             StartCoroutine("foradlvlcomplete");
             
             levelcompletesounds.audio.Play();
-            iTween.MoveTo(GameObject.Find("upstrip_lc").gameObject, iTween.Hash("y",lcupstripmainpos.transform.position.y,"time",.7f,"delay",.01f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("forlevelcomplete").gameObject, iTween.Hash("x",lcmainposforlevels.transform.position.x,"time",1f,"delay",.5f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("replay_lc").gameObject, iTween.Hash ("y",lcbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("homebtn_lc").gameObject, iTween.Hash ("y",lcbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.4f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("nextbtn_lc").gameObject, iTween.Hash ("y",lcbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.6f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("moregamesbtn_lc").gameObject, iTween.Hash ("y",lcbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.8f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("downstrip_lc").gameObject, iTween.Hash("y",lcdownstripmainpos.transform.position.y,"time",.7f,"delay",.05f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("upstrip_lc"), iTween.Hash("y",lcupstripmainpos.transform.position.y,"time",.7f,"delay",.01f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("forlevelcomplete"), iTween.Hash("x",lcmainposforlevels.transform.position.x,"time",1f,"delay",.5f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("replay_lc"), iTween.Hash ("y",lcbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("homebtn_lc"), iTween.Hash ("y",lcbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.4f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("nextbtn_lc"), iTween.Hash ("y",lcbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.6f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("moregamesbtn_lc"), iTween.Hash ("y",lcbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.8f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("downstrip_lc"), iTween.Hash("y",lcdownstripmainpos.transform.position.y,"time",.7f,"delay",.05f, "easetype", "easeOutExpo"));
             
             levelcomplete=true;
             // The unlock target is one past the finished level. For example, finishing level 4
@@ -169,17 +169,17 @@ GameObject levelfailsounds,levelcompletesounds;
             if(draw1Stars){      
                 onestar.pixelInset=new Rect(-Screen.width/10,-Screen.width/35,Screen.width/4.8f,Screen.height/8.88f);
                 onestar.gameObject.SetActive(true);
-                iTween.MoveTo(GameObject.Find("1stars").gameObject, iTween.Hash("x",lcstarsmainpos.transform.position.x,"time",.6f,"delay",2.0f, "easetype", "easeOutExpo"));
+                iTween.MoveTo(GameObject.Find("1stars"), iTween.Hash("x",lcstarsmainpos.transform.position.x,"time",.6f,"delay",2.0f, "easetype", "easeOutExpo"));
             }
             else if(draw2Stars){
                 twostar.pixelInset=new Rect(-Screen.width/10,-Screen.width/35,Screen.width/4.8f,Screen.height/8.88f);
                 twostar.gameObject.SetActive(true);
-                iTween.MoveTo(GameObject.Find("2stars").gameObject, iTween.Hash("x",lcstarsmainpos.transform.position.x,"time",.6f,"delay",2.0f, "easetype", "easeOutExpo"));
+                iTween.MoveTo(GameObject.Find("2stars"), iTween.Hash("x",lcstarsmainpos.transform.position.x,"time",.6f,"delay",2.0f, "easetype", "easeOutExpo"));
             }
             else if(draw3Stars){
                 threestar.pixelInset=new Rect(-Screen.width/10,-Screen.width/35,Screen.width/4.8f,Screen.height/8.88f);
                 threestar.gameObject.SetActive(true);
-                iTween.MoveTo(GameObject.Find("3stars").gameObject, iTween.Hash("x",lcstarsmainpos.transform.position.x,"time",.6f,"delay",2.0f, "easetype", "easeOutExpo"));
+                iTween.MoveTo(GameObject.Find("3stars"), iTween.Hash("x",lcstarsmainpos.transform.position.x,"time",.6f,"delay",2.0f, "easetype", "easeOutExpo"));
             }
  
             // Adds to the stored total every time this page opens. Replaying a level therefore
@@ -197,11 +197,11 @@ GameObject levelfailsounds,levelcompletesounds;
         if(JControlledCar.sceen==3){
 
             levelcompletesounds.audio.Play();
-            iTween.MoveTo(GameObject.Find("upstrip").gameObject, iTween.Hash("y",gwupstripmainpos.transform.position.y,"time",.7f,"delay",.01f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("forgamewin").gameObject, iTween.Hash("x",mainposforgamewin.transform.position.x,"time",1f,"delay",.5f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("home_gw").gameObject, iTween.Hash ("y",gamewinbuttonsmainpos.transform.position.y,"time",.6f,"delay",1f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("moregames-gw").gameObject, iTween.Hash ("y",gamewinbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
-            iTween.MoveTo(GameObject.Find("downstrip").gameObject, iTween.Hash("y",gwdownstripmainpos.transform.position.y,"time",.7f,"delay",.05f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("upstrip"), iTween.Hash("y",gwupstripmainpos.transform.position.y,"time",.7f,"delay",.01f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("forgamewin"), iTween.Hash("x",mainposforgamewin.transform.position.x,"time",1f,"delay",.5f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("home_gw"), iTween.Hash ("y",gamewinbuttonsmainpos.transform.position.y,"time",.6f,"delay",1f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("moregames-gw"), iTween.Hash ("y",gamewinbuttonsmainpos.transform.position.y,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
+            iTween.MoveTo(GameObject.Find("downstrip"), iTween.Hash("y",gwdownstripmainpos.transform.position.y,"time",.7f,"delay",.05f, "easetype", "easeOutExpo"));
 //:::::::::-frating
             onestar=GameObject.Find("stars1").guiTexture;
             twostar=GameObject.Find("stars2").guiTexture;
@@ -210,19 +210,19 @@ GameObject levelfailsounds,levelcompletesounds;
             if(draw1Stars){
                 onestar.pixelInset=new Rect(-Screen.width/10,-Screen.width/35,Screen.width/4.8f,Screen.height/8.88f);
                 onestar.gameObject.SetActive(true);
-                iTween.MoveTo(GameObject.Find("stars1").gameObject, iTween.Hash("x",gamewinstarsmainpos.transform.position.x,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
+                iTween.MoveTo(GameObject.Find("stars1"), iTween.Hash("x",gamewinstarsmainpos.transform.position.x,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
             }
 
             else if(draw2Stars){
                 twostar.pixelInset=new Rect(-Screen.width/10,-Screen.width/35,Screen.width/4.8f,Screen.height/8.88f);
                 twostar.gameObject.SetActive(true);
-                iTween.MoveTo(GameObject.Find("stars2").gameObject, iTween.Hash("x",gamewinstarsmainpos.transform.position.x,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
+                iTween.MoveTo(GameObject.Find("stars2"), iTween.Hash("x",gamewinstarsmainpos.transform.position.x,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
             }
 
             else if(draw3Stars){
                 threestar.pixelInset=new Rect(-Screen.width/10,-Screen.width/35,Screen.width/4.8f,Screen.height/8.88f);
                 threestar.gameObject.SetActive(true);
-                iTween.MoveTo(GameObject.Find("stars3").gameObject, iTween.Hash("x",gamewinstarsmainpos.transform.position.x,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
+                iTween.MoveTo(GameObject.Find("stars3"), iTween.Hash("x",gamewinstarsmainpos.transform.position.x,"time",.6f,"delay",1.2f, "easetype", "easeOutExpo"));
             }
 
         }

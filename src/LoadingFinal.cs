@@ -16,10 +16,10 @@ public static string levelName = string.Empty;
 	void Start () {
   
         bgtexture=GameObject.Find("bg").guiTexture;
-		bgtexture.guiTexture.pixelInset=new Rect(0,0,Screen.width,Screen.height);
+		bgtexture.pixelInset=new Rect(0,0,Screen.width,Screen.height);
 
         load=GameObject.Find("loading").guiTexture;
-        load.guiTexture.pixelInset=new Rect(0,0,Screen.width/6,Screen.height/20);
+        load.pixelInset=new Rect(0,0,Screen.width/6,Screen.height/20);
         
         title=GameObject.Find("title").guiTexture;
         title.pixelInset=new Rect(0,0,Screen.width/3,Screen.width/10);

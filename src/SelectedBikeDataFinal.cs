@@ -78,21 +78,21 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 	flight53=GameObject.Find("flight5.3");
 	
 	// Only variant 1 of each tier stays visible at start; clickcontrol swaps variants later.
-	flight12.gameObject.SetActive(false);
-	flight13.gameObject.SetActive(false);
+	flight12.SetActive(false);
+	flight13.SetActive(false);
 	
-	flight22.gameObject.SetActive(false);
-	flight23.gameObject.SetActive(false);
+	flight22.SetActive(false);
+	flight23.SetActive(false);
 	
 	
-	flight32.gameObject.SetActive(false);
-	flight33.gameObject.SetActive(false);
+	flight32.SetActive(false);
+	flight33.SetActive(false);
 	
-	flight42.gameObject.SetActive(false);
-	flight43.gameObject.SetActive(false);
+	flight42.SetActive(false);
+	flight43.SetActive(false);
 	
-	flight52.gameObject.SetActive(false);
-	flight53.gameObject.SetActive(false);
+	flight52.SetActive(false);
+	flight53.SetActive(false);
 	
 	flightname=GameObject.Find("flightname").guiTexture;
 	flightname.pixelInset=new Rect(0,0,Screen.width/5.5f,Screen.width/24);
@@ -101,12 +101,12 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 	flightdetails.pixelInset=new Rect(0,0,Screen.width/5.5f,Screen.width/6.5f);
 	
 	// Starts on the tier 1 name and details, matching the variant 1 objects left active above.
-	flightname.guiTexture.texture=Resources.Load("flightnames/f11name")as Texture2D;
-	flightdetails.guiTexture.texture=Resources.Load("flightnames/f11details")as Texture2D;
+	flightname.texture=Resources.Load("flightnames/f11name")as Texture2D;
+	flightdetails.texture=Resources.Load("flightnames/f11details")as Texture2D;
 
 	
 	fbook=GameObject.Find("fbshare").guiTexture;
-	fbook.guiTexture.pixelInset=new Rect(0,0,Screen.width/10,Screen.height/4);
+	fbook.pixelInset=new Rect(0,0,Screen.width/10,Screen.height/4);
 	fbook.gameObject.SetActive(false);
 	
 	
@@ -114,9 +114,9 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 	lockTex4=GameObject.Find("lock4").guiTexture;
 	lockTex5=GameObject.Find("lock5").guiTexture;
 	
-	lockTex3.guiTexture.pixelInset=new Rect(0,0,Screen.width/15,Screen.width/15);
-	lockTex4.guiTexture.pixelInset=new Rect(0,0,Screen.width/15,Screen.width/15);
-	lockTex5.guiTexture.pixelInset=new Rect(0,0,Screen.width/15,Screen.width/15);
+	lockTex3.pixelInset=new Rect(0,0,Screen.width/15,Screen.width/15);
+	lockTex4.pixelInset=new Rect(0,0,Screen.width/15,Screen.width/15);
+	lockTex5.pixelInset=new Rect(0,0,Screen.width/15,Screen.width/15);
 	lockTex3.gameObject.SetActive(false);
 	lockTex4.gameObject.SetActive(false);
 	lockTex5.gameObject.SetActive(false);
@@ -129,9 +129,9 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 	complete6=GameObject.Find("complete6").guiTexture;
 	complete9=GameObject.Find("complete9").guiTexture;
 	
-	complete3.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/25f);
-	complete6.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/25f);
-	complete9.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/25f);
+	complete3.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/25f);
+	complete6.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/25f);
+	complete9.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/25f);
 	
 	complete3.gameObject.SetActive(false);
 	complete6.gameObject.SetActive(false);
@@ -314,133 +314,133 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 
 			
 
-			if(flight11.gameObject.activeInHierarchy == true && Rotate.clickcount==0)
+			if(flight11.activeInHierarchy == true && Rotate.clickcount==0)
 			{
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f11name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f11name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f11details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f11details")as Texture2D;
 			}
-			else if(flight12.gameObject.activeInHierarchy == true && Rotate.clickcount==0)
+			else if(flight12.activeInHierarchy == true && Rotate.clickcount==0)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f11name")as Texture2D;	
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f11name")as Texture2D;	
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f11details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f11details")as Texture2D;
 			}
-			else if(flight13.gameObject.activeInHierarchy == true && Rotate.clickcount==0)
+			else if(flight13.activeInHierarchy == true && Rotate.clickcount==0)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f11name")as Texture2D;	
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f11name")as Texture2D;	
 
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f11details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f11details")as Texture2D;
 			}
 			
 			
-			if(flight21.gameObject.activeInHierarchy == true && Rotate.clickcount==1)
+			if(flight21.activeInHierarchy == true && Rotate.clickcount==1)
 			{
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/10,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f21name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/10,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f21name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f21details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f21details")as Texture2D;
 			}
 				
 					
-			else if(flight22.gameObject.activeInHierarchy == true && Rotate.clickcount==1)
+			else if(flight22.activeInHierarchy == true && Rotate.clickcount==1)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f21name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f21name")as Texture2D;
 					
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f21details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f21details")as Texture2D;
 			}
 				
 					
-			else if(flight23.gameObject.activeInHierarchy == true && Rotate.clickcount==1)
+			else if(flight23.activeInHierarchy == true && Rotate.clickcount==1)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f21name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f21name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f21details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f21details")as Texture2D;
 			}
 			
 
 			
-			if(flight31.gameObject.activeInHierarchy == true && Rotate.clickcount==2)
+			if(flight31.activeInHierarchy == true && Rotate.clickcount==2)
 			{
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f31name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f31name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f31details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f31details")as Texture2D;
 			}
-			else if(flight32.gameObject.activeInHierarchy == true && Rotate.clickcount==2)
+			else if(flight32.activeInHierarchy == true && Rotate.clickcount==2)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f31name")as Texture2D;	
+				flightname.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f31name")as Texture2D;	
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f31details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f31details")as Texture2D;
 			}
-			else if(flight33.gameObject.activeInHierarchy == true && Rotate.clickcount==2)
+			else if(flight33.activeInHierarchy == true && Rotate.clickcount==2)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f31name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f31name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f31details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f31details")as Texture2D;
 			}
 			
 			
-			if(flight41.gameObject.activeInHierarchy == true && Rotate.clickcount==3)
+			if(flight41.activeInHierarchy == true && Rotate.clickcount==3)
 			{
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f41name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9f,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f41name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f41details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f41details")as Texture2D;
 			}
-			else if(flight42.gameObject.activeInHierarchy == true && Rotate.clickcount==3)
+			else if(flight42.activeInHierarchy == true && Rotate.clickcount==3)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f41name")as Texture2D;	
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f41name")as Texture2D;	
 					
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f41details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f41details")as Texture2D;
 			}
-			else if(flight43.gameObject.activeInHierarchy == true && Rotate.clickcount==3)
+			else if(flight43.activeInHierarchy == true && Rotate.clickcount==3)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f41name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f41name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f41details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f41details")as Texture2D;
 			}
 			
 			
-			if(flight51.gameObject.activeInHierarchy == true && Rotate.clickcount==4)
+			if(flight51.activeInHierarchy == true && Rotate.clickcount==4)
 			{
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f51name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f51name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f51details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f51details")as Texture2D;
 			}
-			else if(flight52.gameObject.activeInHierarchy == true && Rotate.clickcount==4)
+			else if(flight52.activeInHierarchy == true && Rotate.clickcount==4)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f51name")as Texture2D;	
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f51name")as Texture2D;	
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f51details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f51details")as Texture2D;
 			}
-			else if(flight53.gameObject.activeInHierarchy == true && Rotate.clickcount==4)
+			else if(flight53.activeInHierarchy == true && Rotate.clickcount==4)
 			{
 				
-				flightname.guiTexture.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
-				flightname.guiTexture.texture=Resources.Load("flightnames/f51name")as Texture2D;
+				flightname.pixelInset=new Rect(0,0,Screen.width/9,Screen.width/40);
+				flightname.texture=Resources.Load("flightnames/f51name")as Texture2D;
 				
-				flightdetails.guiTexture.texture=Resources.Load("flightnames/f51details")as Texture2D;
+				flightdetails.texture=Resources.Load("flightnames/f51details")as Texture2D;
 			}
 			
 			                                                   
@@ -464,10 +464,10 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			{
 				// The notice and lock are resized here to 1/28 and 1/17 of the width, smaller than
 				// the 1/25 and 1/15 set in Start.
-				complete3.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
+				complete3.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
 				complete3.gameObject.SetActive(true);
 				
-				lockTex3.guiTexture.pixelInset=new Rect(0,0,Screen.width/17,Screen.width/17);
+				lockTex3.pixelInset=new Rect(0,0,Screen.width/17,Screen.width/17);
 				lockTex3.gameObject.SetActive(true);
 				
 				
@@ -481,10 +481,10 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<=6 && Rotate.clickcount==3)
 			{
-				complete6.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
+				complete6.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
 				complete6.gameObject.SetActive(true);
 				
-				lockTex4.guiTexture.pixelInset=new Rect(0,0,Screen.width/17,Screen.width/17);
+				lockTex4.pixelInset=new Rect(0,0,Screen.width/17,Screen.width/17);
 				lockTex4.gameObject.SetActive(true);
 			}
 			else
@@ -495,9 +495,9 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 			
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)<=9 && Rotate.clickcount==4)
 			{
-				complete9.guiTexture.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
+				complete9.pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.width/28f);
 				complete9.gameObject.SetActive(true);
-				lockTex5.guiTexture.pixelInset=new Rect(0,0,Screen.width/17,Screen.width/17);
+				lockTex5.pixelInset=new Rect(0,0,Screen.width/17,Screen.width/17);
 				lockTex5.gameObject.SetActive(true);
 			}
 			else
@@ -521,35 +521,35 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 	 // be compared directly.
 	 if(GameObject.Find("f11").guiTexture.GetScreenRect().Contains(position))//11
 	 {
-		flight11.gameObject.SetActive(true);
-		flight12.gameObject.SetActive(false);
-		flight13.gameObject.SetActive(false);
+		flight11.SetActive(true);
+		flight12.SetActive(false);
+		flight13.SetActive(false);
 		
-		flight21.gameObject.SetActive(true);
-		flight22.gameObject.SetActive(false);
-		flight23.gameObject.SetActive(false);
+		flight21.SetActive(true);
+		flight22.SetActive(false);
+		flight23.SetActive(false);
 		
 		// Locked tiers are left as they are, so a variant change never activates an aircraft that
 		// could be raycast while locked.
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>3)
 		{
-			flight31.gameObject.SetActive(true);
-			flight32.gameObject.SetActive(false);
-			flight33.gameObject.SetActive(false);
+			flight31.SetActive(true);
+			flight32.SetActive(false);
+			flight33.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>6)
 		{
-			flight41.gameObject.SetActive(true);
-			flight42.gameObject.SetActive(false);
-			flight43.gameObject.SetActive(false);
+			flight41.SetActive(true);
+			flight42.SetActive(false);
+			flight43.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>9)
 		{
-			flight51.gameObject.SetActive(true);
-			flight52.gameObject.SetActive(false);
-			flight53.gameObject.SetActive(false);
+			flight51.SetActive(true);
+			flight52.SetActive(false);
+			flight53.SetActive(false);
 		}
 		
 		
@@ -557,33 +557,33 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 	 
 	 if(GameObject.Find("f12").guiTexture.GetScreenRect().Contains(position))
 	 {
-		flight11.gameObject.SetActive(false);
-		flight12.gameObject.SetActive(false);
-		flight13.gameObject.SetActive(true);
+		flight11.SetActive(false);
+		flight12.SetActive(false);
+		flight13.SetActive(true);
 		
-		flight21.gameObject.SetActive(false);
-		flight22.gameObject.SetActive(true);
-		flight23.gameObject.SetActive(false);
+		flight21.SetActive(false);
+		flight22.SetActive(true);
+		flight23.SetActive(false);
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>3)
 		{
-			flight31.gameObject.SetActive(false);
-			flight32.gameObject.SetActive(false);
-			flight33.gameObject.SetActive(true);
+			flight31.SetActive(false);
+			flight32.SetActive(false);
+			flight33.SetActive(true);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>6)
 		{
-			flight41.gameObject.SetActive(false);
-			flight42.gameObject.SetActive(false);
-			flight43.gameObject.SetActive(true);
+			flight41.SetActive(false);
+			flight42.SetActive(false);
+			flight43.SetActive(true);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>9)
 		{
-			flight51.gameObject.SetActive(false);
-			flight52.gameObject.SetActive(false);
-			flight53.gameObject.SetActive(true);
+			flight51.SetActive(false);
+			flight52.SetActive(false);
+			flight53.SetActive(true);
 		}
 		
 		
@@ -591,35 +591,35 @@ public class SelectedBikeDataFinal : MonoBehaviour {
 	 
 	 if(GameObject.Find("f13").guiTexture.GetScreenRect().Contains(position))
 	 {
-		flight11.gameObject.SetActive(false);
-		flight12.gameObject.SetActive(true);
-		flight13.gameObject.SetActive(false);
+		flight11.SetActive(false);
+		flight12.SetActive(true);
+		flight13.SetActive(false);
 		
-		flight21.gameObject.SetActive(false);
-		flight22.gameObject.SetActive(false);
-		flight23.gameObject.SetActive(true);
+		flight21.SetActive(false);
+		flight22.SetActive(false);
+		flight23.SetActive(true);
 		
 		
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>3)
 		{
-			flight31.gameObject.SetActive(false);
-			flight32.gameObject.SetActive(true);
-			flight33.gameObject.SetActive(false);
+			flight31.SetActive(false);
+			flight32.SetActive(true);
+			flight33.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>6)
 		{
-			flight41.gameObject.SetActive(false);
-			flight42.gameObject.SetActive(true);
-			flight43.gameObject.SetActive(false);
+			flight41.SetActive(false);
+			flight42.SetActive(true);
+			flight43.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>9)
 		{
-			flight51.gameObject.SetActive(false);
-			flight52.gameObject.SetActive(true);
-			flight53.gameObject.SetActive(false);
+			flight51.SetActive(false);
+			flight52.SetActive(true);
+			flight53.SetActive(false);
 		}
 		
 		

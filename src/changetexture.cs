@@ -31,7 +31,7 @@ public static   bool park=false;
 
         // The lever track sits one fortieth of the screen width from the left, with sizes tied to
         // screen width so it scales across devices.
-        gearset.guiTexture.pixelInset = new Rect(Screen.width / 40, 0, Screen.width / 21.75f, Screen.width / 7f);
+        gearset.pixelInset = new Rect(Screen.width / 40, 0, Screen.width / 21.75f, Screen.width / 7f);
         gear.guiTexture.pixelInset = new Rect(gearset.pixelInset.width / 30, gearset.pixelInset.height / 1.15f, (Screen.width / 10), (Screen.width / 25)); ;
 	// Static state outlives scene loads, so both flags are reset each time the lever starts.
 	swipegear=false;
@@ -48,7 +48,7 @@ public static   bool park=false;
             // Every touch is checked so the lever still works while other fingers hold the pedals
             // or steering.
             for (int q = 0; q < Input.touchCount; q++) {
-                if (gearset.guiTexture.HitTest(Input.GetTouch(q).position)) {
+                if (gearset.HitTest(Input.GetTouch(q).position)) {
                     if (Input.GetTouch(q).phase == TouchPhase.Began) {
                         pos1 = Input.GetTouch(q).position;
                     }
@@ -62,7 +62,7 @@ public static   bool park=false;
                         // Smaller jitter changes nothing.
                         if (pos1.y - Input.GetTouch(q).position.y >= 2) {
 
-                            gear.guiTexture.pixelInset = new Rect(gear.guiTexture.pixelInset.x, -(gearset.guiTexture.pixelInset.height / 15), (Screen.width / 10), (Screen.width / 25));
+                            gear.guiTexture.pixelInset = new Rect(gear.guiTexture.pixelInset.x, -(gearset.pixelInset.height / 15), (Screen.width / 10), (Screen.width / 25));
                             isdown = true;
                             isup = false;
                             swipegear = true;
@@ -80,10 +80,10 @@ public static   bool park=false;
             }
         }
 
-        if (pos1.y - pos2.y >= gearset.guiTexture.pixelInset.height / 6) {
+        if (pos1.y - pos2.y >= gearset.pixelInset.height / 6) {
         }
       
-        else if (pos1.y - pos2.y <= gearset.guiTexture.pixelInset.height / 6) {
+        else if (pos1.y - pos2.y <= gearset.pixelInset.height / 6) {
         }
 
 	}

@@ -28,8 +28,8 @@ public class flightselection : MonoBehaviour {
 		flight2 = GameObject.Find ("truck3");
 		// The scene opens with the first truck shown and the second hidden, so exactly one preview
 		// is visible.
-		flight1.gameObject.SetActive (true);
-		flight2.gameObject.SetActive (false);
+		flight1.SetActive (true);
+		flight2.SetActive (false);
 	}
 	void Update()
 	{
@@ -70,8 +70,8 @@ public class flightselection : MonoBehaviour {
 		}
 		
 		if (f2.GetScreenRect().Contains(position)) {
-			flight1.gameObject.SetActive (false);
-			flight2.gameObject.SetActive(true);
+			flight1.SetActive (false);
+			flight2.SetActive(true);
 			
 		}
 	}

@@ -103,7 +103,7 @@ public class menu : MonoBehaviour {
 
 		box = GameObject.Find("box").guiTexture;
 		// Height is Screen.width/4, so the box is slightly taller than it is wide (4.25/4).
-		box.guiTexture.pixelInset = new Rect(0, 0, Screen.width/4.25f,Screen.width/4);
+		box.pixelInset = new Rect(0, 0, Screen.width/4.25f,Screen.width/4);
 
 		// The background fades first (0.5 s), the title follows at 0.2 s, and the buttons slide in
 		// after 1 s or more, so they arrive over a visible backdrop.
@@ -156,11 +156,11 @@ public class menu : MonoBehaviour {
 
 		if(GSConfig.isSignG)
 		{
-			google.guiTexture.texture = GsignedIn;
+			google.texture = GsignedIn;
 			// notSignedIn is never assigned in the code shown, so this guard is what keeps the
 			// line from throwing.
 			if(notSignedIn != null)
-				notSignedIn.guiTexture.texture = GsignedIn;
+				notSignedIn.texture = GsignedIn;
 			achivements.gameObject.SetActive(true);
 			lBoard.gameObject.SetActive(true);
 		}
@@ -175,7 +175,7 @@ public class menu : MonoBehaviour {
 		
 		Debug.Log("authenticationSucceededEvent: " + param);
 		
-		google.guiTexture.texture = GsignedIn;
+		google.texture = GsignedIn;
 		GSConfig.isSignG = true;
 		checklogin();
 		

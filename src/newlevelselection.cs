@@ -51,7 +51,7 @@ int bikesUnlocked;
 	void Start () {
 		
 		// Start is on page 0, so the previous button is hidden at once with time 0.
-		iTween.FadeTo(GameObject.Find("prevbtn_ls").gameObject, iTween.Hash("alpha",0,"time",0f,"delay",0,"easetype","easeincubic"));
+		iTween.FadeTo(GameObject.Find("prevbtn_ls"), iTween.Hash("alpha",0,"time",0f,"delay",0,"easetype","easeincubic"));
 		
 		temp=0;
 		levelselectionTextures=levelselection.transform.GetComponentsInChildren<GUITexture>();
@@ -63,11 +63,11 @@ int bikesUnlocked;
 		
 		// Staggered delays bring the strips in first, then the background, then the back and
 		// more-games buttons.
-		iTween.MoveTo(GameObject.Find("upstrip").gameObject, iTween.Hash("y",upstripmainpos.transform.position.y,"time",0.7f,"delay",0.01,"easetype","easeOutExpo"));
-		iTween.MoveTo(GameObject.Find("bg").gameObject, iTween.Hash("x",levelselectionbgmainpos.transform.position.x,"time",0.9f,"delay",0.1,"easetype","easeOutExpo"));
-		iTween.MoveTo(GameObject.Find("backbtn_ls").gameObject, iTween.Hash("y",buttonsmainpos.transform.position.y,"time",0.7f,"delay",0.3,"easetype","easeOutExpo"));
-		iTween.MoveTo(GameObject.Find("moregamesbtn_ls").gameObject, iTween.Hash("y",buttonsmainpos.transform.position.y,"time",0.7f,"delay",0.4,"easetype","easeOutExpo"));
-		iTween.MoveTo(GameObject.Find("downstrip").gameObject, iTween.Hash("y",downstripmainpos.transform.position.y,"time",0.7f,"delay",0.05,"easetype","easeOutExpo"));
+		iTween.MoveTo(GameObject.Find("upstrip"), iTween.Hash("y",upstripmainpos.transform.position.y,"time",0.7f,"delay",0.01,"easetype","easeOutExpo"));
+		iTween.MoveTo(GameObject.Find("bg"), iTween.Hash("x",levelselectionbgmainpos.transform.position.x,"time",0.9f,"delay",0.1,"easetype","easeOutExpo"));
+		iTween.MoveTo(GameObject.Find("backbtn_ls"), iTween.Hash("y",buttonsmainpos.transform.position.y,"time",0.7f,"delay",0.3,"easetype","easeOutExpo"));
+		iTween.MoveTo(GameObject.Find("moregamesbtn_ls"), iTween.Hash("y",buttonsmainpos.transform.position.y,"time",0.7f,"delay",0.4,"easetype","easeOutExpo"));
+		iTween.MoveTo(GameObject.Find("downstrip"), iTween.Hash("y",downstripmainpos.transform.position.y,"time",0.7f,"delay",0.05,"easetype","easeOutExpo"));
 		
 		leftpos_ls=GameObject.Find("leftpos");
 		mainpos_ls=GameObject.Find("mainpos");
@@ -96,17 +96,17 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		// The arrows fade in or out every frame to match temp. Previous shows from page 1 on, next
 		// shows up to page 1.
 		if(temp>=1){
-			iTween.FadeTo(GameObject.Find("prevbtn_ls").gameObject, iTween.Hash("alpha",1,"time",1f,"delay",0,"easetype","easeincubic"));
+			iTween.FadeTo(GameObject.Find("prevbtn_ls"), iTween.Hash("alpha",1,"time",1f,"delay",0,"easetype","easeincubic"));
 		}
 		else{
-			iTween.FadeTo(GameObject.Find("prevbtn_ls").gameObject, iTween.Hash("alpha",0,"time",1f,"delay",0,"easetype","easeincubic"));
+			iTween.FadeTo(GameObject.Find("prevbtn_ls"), iTween.Hash("alpha",0,"time",1f,"delay",0,"easetype","easeincubic"));
 			}
 		if(temp<2){
-			iTween.FadeTo(GameObject.Find("nextbtn_ls").gameObject, iTween.Hash("alpha",1,"time",1f,"delay",0,"easetype","easeincubic"));
+			iTween.FadeTo(GameObject.Find("nextbtn_ls"), iTween.Hash("alpha",1,"time",1f,"delay",0,"easetype","easeincubic"));
 		}
 		else
 		{
-			iTween.FadeTo(GameObject.Find("nextbtn_ls").gameObject, iTween.Hash("alpha",0,"time",1f,"delay",0,"easetype","easeincubic"));
+			iTween.FadeTo(GameObject.Find("nextbtn_ls"), iTween.Hash("alpha",0,"time",1f,"delay",0,"easetype","easeincubic"));
 			}
 		// No taps are handled while the ad web view is open, so taps do not pass through it to the
 		// menu.
@@ -123,13 +123,13 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		// Exit tweens are started, but the scene load is requested in the same call.
 		if(GameObject.Find("backbtn_ls").guiTexture.GetScreenRect().Contains(position))
 		{
-			iTween.FadeTo(GameObject.Find("prevbtn_ls").gameObject, iTween.Hash("alpha",0,"time",0.01f,"delay",0,"easetype","easeincubic"));
-			iTween.FadeTo(GameObject.Find("nextbtn_ls").gameObject, iTween.Hash("alpha",0,"time",0.01f,"delay",0,"easetype","easeincubic"));
-			iTween.MoveTo(GameObject.Find("upstrip").gameObject, iTween.Hash("y",upstripupos.transform.position.y,"time",0.6f,"delay",0.4f,"easetype","easeInExpo"));
-			iTween.MoveTo(GameObject.Find("bg").gameObject, iTween.Hash("x",levelselectionbgrightpos.transform.position.x,"time",0.6f,"delay",0.3f,"easetype","easeInExpo"));
-			iTween.MoveTo(GameObject.Find("backbtn_ls").gameObject, iTween.Hash("y",buttonsdownpos.transform.position.y,"time",0.6f,"delay",0.1f,"easetype","easeInExpo"));
-			iTween.MoveTo(GameObject.Find("moregamesbtn_ls").gameObject, iTween.Hash("y",buttonsdownpos.transform.position.y,"time",0.6f,"delay",0.2f,"easetype","easeInExpo"));
-			iTween.MoveTo(GameObject.Find("downstrip").gameObject, iTween.Hash("y",downstripdownpos.transform.position.y,"time",0.6f,"delay",0.4f,"easetype","easeInExpo"));
+			iTween.FadeTo(GameObject.Find("prevbtn_ls"), iTween.Hash("alpha",0,"time",0.01f,"delay",0,"easetype","easeincubic"));
+			iTween.FadeTo(GameObject.Find("nextbtn_ls"), iTween.Hash("alpha",0,"time",0.01f,"delay",0,"easetype","easeincubic"));
+			iTween.MoveTo(GameObject.Find("upstrip"), iTween.Hash("y",upstripupos.transform.position.y,"time",0.6f,"delay",0.4f,"easetype","easeInExpo"));
+			iTween.MoveTo(GameObject.Find("bg"), iTween.Hash("x",levelselectionbgrightpos.transform.position.x,"time",0.6f,"delay",0.3f,"easetype","easeInExpo"));
+			iTween.MoveTo(GameObject.Find("backbtn_ls"), iTween.Hash("y",buttonsdownpos.transform.position.y,"time",0.6f,"delay",0.1f,"easetype","easeInExpo"));
+			iTween.MoveTo(GameObject.Find("moregamesbtn_ls"), iTween.Hash("y",buttonsdownpos.transform.position.y,"time",0.6f,"delay",0.2f,"easetype","easeInExpo"));
+			iTween.MoveTo(GameObject.Find("downstrip"), iTween.Hash("y",downstripdownpos.transform.position.y,"time",0.6f,"delay",0.4f,"easetype","easeInExpo"));
 			LoadingFinal.levelName = "nMenu";
 			// MenuFinal.check is set before loading, so the menu scene can tell it was entered
 			// from here.
@@ -144,12 +144,12 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			{
 				// The outgoing page leaves at once with easeIn, and the incoming one arrives 0.5 s
 				// later, so the two never overlap in the middle.
-				iTween.MoveTo(f1.gameObject, iTween.Hash("x",leftpos_ls.transform.position.x
+				iTween.MoveTo(f1, iTween.Hash("x",leftpos_ls.transform.position.x
 	,			"y",leftpos_ls.transform.position.y
 	,			"time",.7f
 						,	"delay",.01
 		,			"easetype","easeInExpo"));
-				iTween.MoveTo(f2.gameObject, iTween.Hash("x",mainpos_ls.transform.position.x
+				iTween.MoveTo(f2, iTween.Hash("x",mainpos_ls.transform.position.x
 	,			"y",mainpos_ls.transform.position.y
 	,			"time",1.0f
 						,	"delay",.5
@@ -158,12 +158,12 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			}
 			if(temp==1)
 			{
-				iTween.MoveTo(f2.gameObject, iTween.Hash("x",leftpos_ls.transform.position.x
+				iTween.MoveTo(f2, iTween.Hash("x",leftpos_ls.transform.position.x
 	,			"y",leftpos_ls.transform.position.y
 	,			"time",.7f
 						,	"delay",.01
 		,			"easetype","easeInExpo"));
-				iTween.MoveTo(f3.gameObject, iTween.Hash("x",mainpos_ls.transform.position.x
+				iTween.MoveTo(f3, iTween.Hash("x",mainpos_ls.transform.position.x
 	,			"y",mainpos_ls.transform.position.y
 	,			"time",1.0f
 						,	"delay",.5
@@ -187,12 +187,12 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			// The button stays clickable while hidden, so temp stops at 0.
 			if(temp==1)
 			{
-				iTween.MoveTo(f2.gameObject, iTween.Hash("x",rightpos_ls.transform.position.x
+				iTween.MoveTo(f2, iTween.Hash("x",rightpos_ls.transform.position.x
 	,			"y",rightpos_ls.transform.position.y
 	,			"time",.7f
 						,	"delay",.01
 		,			"easetype","easeInExpo"));
-				iTween.MoveTo(f1.gameObject, iTween.Hash("x",prevmainpos.transform.position.x
+				iTween.MoveTo(f1, iTween.Hash("x",prevmainpos.transform.position.x
 	,			"y",prevmainpos.transform.position.y
 	,			"time",1.0f
 						,	"delay",.5
@@ -201,12 +201,12 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			}
 			if(temp==2)
 			{
-				iTween.MoveTo(f3.gameObject, iTween.Hash("x",rightpos_ls.transform.position.x
+				iTween.MoveTo(f3, iTween.Hash("x",rightpos_ls.transform.position.x
 	,			"y",rightpos_ls.transform.position.y
 					,			"time",.7f
 						,	"delay",.01
 		,			"easetype","easeInExpo"));
-				iTween.MoveTo(f2.gameObject, iTween.Hash("x",mainpos_ls.transform.position.x
+				iTween.MoveTo(f2, iTween.Hash("x",mainpos_ls.transform.position.x
 	,			"y",mainpos_ls.transform.position.y
 	,			"time",1.0f
 						,	"delay",.5

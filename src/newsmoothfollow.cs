@@ -92,7 +92,7 @@ public class newsmoothfollow : MonoBehaviour {
 	IEnumerator waitToRemoveHelp()
 		{
 				yield return new WaitForSeconds(3);
-				iTween.FadeTo(JControlledCar.HelpPop.gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.2,"easetype", "easeincubic"));
+				iTween.FadeTo(JControlledCar.HelpPop,iTween.Hash("alpha",0,"time",1,"delay",0.2,"easetype", "easeincubic"));
 		}
 	
 	IEnumerator wait1(float sec)
@@ -121,7 +121,7 @@ public class newsmoothfollow : MonoBehaviour {
 		{
 			if(JControlledCar.HelpPop)
 			{
-				iTween.FadeTo(JControlledCar.HelpPop.gameObject,iTween.Hash("alpha",1,"time",1,"delay",0.2,"easetype", "easeincubic"));
+				iTween.FadeTo(JControlledCar.HelpPop,iTween.Hash("alpha",1,"time",1,"delay",0.2,"easetype", "easeincubic"));
 				StartCoroutine(waitToRemoveHelp());
 			}
 			waypoints.islanded = true;
