@@ -281,8 +281,7 @@ IEnumerator foradlvlfail()
 	
 	void OnGUI() {
 	    // Font size scales with width. At 1280 px it is 40; integer division truncates first.
-	    float fSize = Screen.width/32;
-        textStyle.fontSize = int.Parse(fSize.ToString());
+        textStyle.fontSize = Screen.width/32;
 	    // Fades the score text in by 0.0025 alpha per OnGUI call, so fade speed depends on how
 	    // often OnGUI runs, not on time.
 	    if(a<1.0f)
@@ -293,9 +292,9 @@ IEnumerator foradlvlfail()
 	          textStyle.font=scoreFont;
               if(JControlledCar.sceen==2){
 	        // Right label shows the saved total, left label shows this level's points.
-	        GUI.Label(new Rect(Screen.width/1.55f,Screen.height/2.4f,200,100),string.Empty+PlayerPrefs.GetInt(gameEnum.Score).ToString(),textStyle);
+	        GUI.Label(new Rect(Screen.width/1.55f,Screen.height/2.4f,200,100),PlayerPrefs.GetInt(gameEnum.Score).ToString(),textStyle);
 
-	        GUI.Label(new Rect(Screen.width/3.325f,Screen.height/2.4f,200,100),string.Empty+levelscore.ToString(),textStyle);
+	        GUI.Label(new Rect(Screen.width/3.325f,Screen.height/2.4f,200,100),levelscore.ToString(),textStyle);
               }
 	
 	}

@@ -32,7 +32,7 @@ public static   bool park=false;
         // The lever track sits one fortieth of the screen width from the left, with sizes tied to
         // screen width so it scales across devices.
         gearset.pixelInset = new Rect(Screen.width / 40, 0, Screen.width / 21.75f, Screen.width / 7f);
-        gear.guiTexture.pixelInset = new Rect(gearset.pixelInset.width / 30, gearset.pixelInset.height / 1.15f, (Screen.width / 10), (Screen.width / 25)); ;
+        gear.guiTexture.pixelInset = new Rect(gearset.pixelInset.width / 30, gearset.pixelInset.height / 1.15f, (Screen.width / 10), (Screen.width / 25));
 	// Static state outlives scene loads, so both flags are reset each time the lever starts.
 	swipegear=false;
         park = false;

@@ -38,14 +38,13 @@ public class newsmoothfollow : MonoBehaviour {
 		// The scene name must have a numeric suffix after five characters. Otherwise Substring or
 		// int.Parse throws.
 		string trimmedlevel=levelname.Substring(5);
-		string lvl=trimmedlevel.ToString();
 		// Level 80 hides the buttons and switches the camera to mode 4 after 7 s. All other levels
 		// only wait 1 s.
-		if(int.Parse(lvl) != 80)
+		if(int.Parse(trimmedlevel) != 80)
 		{
 				StartCoroutine(wait(1.0f));
 		}
-		else if(int.Parse(lvl)==80)
+		else if(int.Parse(trimmedlevel)==80)
 		{
 				showbtns=false;
 				StartCoroutine(wait1(7.0f));
