@@ -366,16 +366,16 @@ public class JControlledCar : JCar {
 	}
 	
 	
-	private void OnTriggerEnter(Collider cold)
+	private void OnTriggerEnter(Collider col)
 	{
 		
-		if(cold.gameObject.name == "front")
+		if(col.gameObject.name == "front")
 		{
 			fronthit = true;
 			MonoBehaviour.print ("front " + fronthit);
 			
 		}
-			if(cold.gameObject.name == "back")
+			if(col.gameObject.name == "back")
 		{
 			backhit = true;
 		}		

@@ -9,7 +9,7 @@ public class Levelselection : MonoBehaviour {
 	private GameObject f1btns;
 	private GameObject f2btns;
 	
-	public static string selectedbike = null;
+	public static string selectedlevel = null;
 	Shader shader1;
 	Texture2D before;
 	Texture2D after;
@@ -247,7 +247,7 @@ public class Levelselection : MonoBehaviour {
             cameFromLevelCompeter = false;
         }
         else {
-            LoadingFinal.levelName = selectedbike;
+            LoadingFinal.levelName = selectedlevel;
             
             Application.LoadLevel("LoadingFinal");
         }

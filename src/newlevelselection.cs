@@ -15,11 +15,11 @@ public class newlevelselection : MonoBehaviour {
 	GameObject leftpos_ls,mainpos_ls,rightpos_ls,prevmainpos;
 	RaycastHit hit = new RaycastHit();
 	Ray ray=new Ray();
-	public static string selectedbike;
+	public static string selectedlevel;
 	/// <summary>
-	/// temp is the index of the page on screen, 0 to 2. It is static, so Start has to reset it.
+	/// The index of the page on screen, 0 to 2. It is static, so Start has to reset it.
 	/// </summary>
-	static int temp;
+	static int page;
 	GUITexture lock2;
 GUITexture lock3;
 GUITexture lock4;
@@ -53,7 +53,7 @@ int bikesUnlocked;
 		// Start is on page 0, so the previous button is hidden at once with time 0.
 		iTween.FadeTo(GameObject.Find("prevbtn_ls"), iTween.Hash("alpha",0,"time",0f,"delay",0,"easetype","easeincubic"));
 		
-		temp=0;
+		page=0;
 		levelselectionTextures=levelselection.transform.GetComponentsInChildren<GUITexture>();
 		allscreens=transform.GetComponentsInChildren<GUITexture>();
 		
@@ -93,15 +93,15 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 	
 	// Update is called once per frame
 	void Update () {
-		// The arrows fade in or out every frame to match temp. Previous shows from page 1 on, next
+		// The arrows fade in or out every frame to match page. Previous shows from page 1 on, next
 		// shows up to page 1.
-		if(temp>=1){
+		if(page>=1){
 			iTween.FadeTo(GameObject.Find("prevbtn_ls"), iTween.Hash("alpha",1,"time",1f,"delay",0,"easetype","easeincubic"));
 		}
 		else{
 			iTween.FadeTo(GameObject.Find("prevbtn_ls"), iTween.Hash("alpha",0,"time",1f,"delay",0,"easetype","easeincubic"));
 			}
-		if(temp<2){
+		if(page<2){
 			iTween.FadeTo(GameObject.Find("nextbtn_ls"), iTween.Hash("alpha",1,"time",1f,"delay",0,"easetype","easeincubic"));
 		}
 		else
@@ -136,11 +136,11 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			MenuFinal.check = 1;
 			Application.LoadLevel("LoadingFinal");
 		}
-		// The next button still responds while faded out, so temp stops at 2.
+		// The next button still responds while faded out, so page stops at 2.
 		if(GameObject.Find("nextbtn_ls").guiTexture.GetScreenRect().Contains(position))
 		{
-			print("nextbtn_ls clicked::::"+temp);
-			if(temp==0)
+			print("nextbtn_ls clicked::::"+page);
+			if(page==0)
 			{
 				// The outgoing page leaves at once with easeIn, and the incoming one arrives 0.5 s
 				// later, so the two never overlap in the middle.
@@ -156,7 +156,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		,			"easetype","easeOutExpo"));
 				
 			}
-			if(temp==1)
+			if(page==1)
 			{
 				iTween.MoveTo(f2, iTween.Hash("x",leftpos_ls.transform.position.x
 	,			"y",leftpos_ls.transform.position.y
@@ -172,8 +172,8 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			}
 			
 			
-			if(temp<2)
-				temp++;
+			if(page<2)
+				page++;
 		}
 		
 		
@@ -184,8 +184,8 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		{
 			print("prevebtn_ls clicked:::::");
 			
-			// The button stays clickable while hidden, so temp stops at 0.
-			if(temp==1)
+			// The button stays clickable while hidden, so page stops at 0.
+			if(page==1)
 			{
 				iTween.MoveTo(f2, iTween.Hash("x",rightpos_ls.transform.position.x
 	,			"y",rightpos_ls.transform.position.y
@@ -199,7 +199,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		,			"easetype","easeOutExpo"));
 				
 			}
-			if(temp==2)
+			if(page==2)
 			{
 				iTween.MoveTo(f3, iTween.Hash("x",rightpos_ls.transform.position.x
 	,			"y",rightpos_ls.transform.position.y
@@ -214,8 +214,8 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 				
 			}
 			
-			if(temp>0)
-				temp--;
+			if(page>0)
+				page--;
 		}
 		
 		//if level is clicked
@@ -224,7 +224,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 
 	if(GameObject.Find("Level1").guiTexture.GetScreenRect().Contains(position))
 		{
-			selectedbike="Level1";
+			selectedlevel="Level1";
 
 			goToOtherLevel();
 		}
@@ -233,7 +233,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			// A level opens only when the saved count in LevelsUnlocked reaches its number. With
 			// no saved count GetInt returns 0, so only Level1 can be played.
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=2){
-				selectedbike="Level2";
+				selectedlevel="Level2";
 
 				goToOtherLevel();
 			}
@@ -241,14 +241,14 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		if(GameObject.Find("Level3").guiTexture.GetScreenRect().Contains(position))
 		{
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=3){
-				selectedbike="Level3";
+				selectedlevel="Level3";
 	goToOtherLevel();
 			}
 		}
 		if(GameObject.Find("Level4").guiTexture.GetScreenRect().Contains(position))
 		{
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=4){
-				selectedbike="Level4";
+				selectedlevel="Level4";
 
 				goToOtherLevel();
 				}
@@ -257,7 +257,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		if(GameObject.Find("Level5").guiTexture.GetScreenRect().Contains(position))
 		{
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=5){
-				selectedbike="Level5";
+				selectedlevel="Level5";
 
 				goToOtherLevel();
 				}
@@ -268,7 +268,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=6){
 				// This level name is in upper case, unlike the others, and goes to the loader
 				// exactly as written.
-				selectedbike="LEVEL6";
+				selectedlevel="LEVEL6";
 
 				goToOtherLevel();
 				}
@@ -276,14 +276,14 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		if(GameObject.Find("Level7").guiTexture.GetScreenRect().Contains(position))
 		{
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=7){
-				selectedbike="Level7";
+				selectedlevel="Level7";
 	goToOtherLevel();
 				}
 		}
 		if(GameObject.Find("Level8").guiTexture.GetScreenRect().Contains(position))
 		{
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=8){
-				selectedbike="Level8";
+				selectedlevel="Level8";
 
 			goToOtherLevel();
 				}
@@ -293,14 +293,14 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 		{
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=9){
 				
-				selectedbike="Level9";
+				selectedlevel="Level9";
 				goToOtherLevel();
 				}
 		}
 		if(GameObject.Find("Level10").guiTexture.GetScreenRect().Contains(position))
 		{
 			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=10){
-				selectedbike="Level10";	
+				selectedlevel="Level10";	
 				goToOtherLevel();
 				}
 		}
@@ -316,7 +316,7 @@ lock10 = GameObject.Find ("lock10").guiTexture ;
 			cameFromLevelCompeter = false;
 		}else{
 			
-		LoadingFinal.levelName = selectedbike;
+		LoadingFinal.levelName = selectedlevel;
 			Application.LoadLevel("LoadingFinal");}
 	}
 /// <summary>
